@@ -70,10 +70,10 @@ public class OpeningMenu : MonoBehaviour {
 			{
 			case MENUSEL.GAME:
 				// Loaded by name, so these must match scenes in the build settings.
-				Application.LoadLevel("SpaceBattle_GAME1");
+				StartCoroutine(NewScene("SpaceBattle_GAME1"));
 				break;
 			case MENUSEL.MAIN:
-				Application.LoadLevel("MAIN");
+				StartCoroutine(NewScene("MAIN"));
 				break;
 			}
 		}
