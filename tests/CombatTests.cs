@@ -69,6 +69,7 @@ public class CombatTests
 		Assert.Equal(0, Host.Count("beam(Clone)"));
 		Engine.Step(10);
 		Assert.Equal(1, Host.Count("beam(Clone)"));
+		Host.Near(trace.BeamSpawn.position, Host.Find("beam(Clone)").transform.position);
 		Assert.Equal(4, Host.Count("shot(Clone)"));
 
 		ship.SetActive(false);

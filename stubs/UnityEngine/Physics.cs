@@ -65,7 +65,7 @@ namespace UnityEngine
 		}
 	}
 
-	public class Camera : Behaviour
+	public class Camera : Component
 	{
 		public float fieldOfView = 60, aspect = 1, nearClipPlane = 0.3f, farClipPlane = 1000;
 		public Color backgroundColor;

@@ -134,7 +134,7 @@ namespace UnityEngine
 		public string text;
 	}
 
-	public class AudioSource : Behaviour
+	public class AudioSource : Component
 	{
 		public bool isPlaying;
 
