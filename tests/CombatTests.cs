@@ -280,7 +280,9 @@ public class CombatTests
 		Assert.True(Vector3.Distance(left, new Vector3(-0.032f, 0, 0)) > 0);
 		Host.Near(shake.transform.position + left, shake.leftcamerapos.transform.position);
 		Assert.True(shake.audio.isPlaying);
-		Engine.Step(35);
+		Engine.Step(20);
+		Assert.True(camera_shake.bShake);
+		Engine.Step(15);
 		Assert.False(camera_shake.bShake);
 		Assert.Equal(0.05f, camera_shake.ShakePower, 5);
 		Host.Near(new Vector3(-0.032f, 0, 0), shake.leftcamerapos.transform.localPosition, 1e-6f);

@@ -81,6 +81,8 @@ public class HudTests
 		Assert.Equal(new float[] { -1, 0, -1, 0 }, Xs(player));
 		Assert.Equal(new float[] { 0, 1, 0, 1 }, Xs(right));
 		Assert.Equal(new float[] { -1, -0.5f, -1, -0.5f }, Xs(boss_bar));
+		Done_PlayerController.PlayerHP = 31;
+		Engine.Step();
 		Assert.Equal("hp_yellow", Frame(player));
 		Done_PlayerController.PlayerHP = 30;
 		byW.w = 0.25f;
