@@ -27,8 +27,7 @@ namespace UnityEngine
 		static HashSet<(Collider, Collider)> contacts = new HashSet<(Collider, Collider)>();
 		static (string name, int index, AsyncOperation op)? pendingLevel;
 
-		// The build settings' scene list, for loads by index; and the call that builds a loaded level.
-		public static string[] levels = new string[0];
+		// Called when a level has loaded, for the host to build it.
 		public static Action levelLoaded;
 
 		public static void Reset()
@@ -147,8 +146,6 @@ namespace UnityEngine
 
 		internal static AsyncOperation Load(string name, int index)
 		{
-			if (name == null) name = index >= 0 && index < levels.Length ? levels[index] : null;
-			if (index < 0) index = Array.IndexOf(levels, name);
 			AsyncOperation op = new AsyncOperation();
 			pendingLevel = (name, index, op);
 			return op;
@@ -170,6 +167,7 @@ namespace UnityEngine
 
 	public static class Application
 	{
+		// With no build settings here, a load by name gives loadedLevel -1, one by index no name.
 		public static string loadedLevelName;
 		public static int loadedLevel;
 		public static RuntimePlatform platform;
