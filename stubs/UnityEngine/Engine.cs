@@ -56,7 +56,7 @@ namespace UnityEngine
 
 		static IEnumerable<MonoBehaviour> Active()
 		{
-			return scene.ToList().Where(go => go.active).SelectMany(Behaviours);
+			return scene.Where(go => go.active).SelectMany(Behaviours);
 		}
 
 		public static void Step(int frames = 1)
@@ -72,7 +72,7 @@ namespace UnityEngine
 				if (Alive(b)) { b.awoken = true; Send(b, "Awake"); }
 			foreach (MonoBehaviour b in Active().Where(b => !b.started).ToList())
 				if (Alive(b)) { b.started = true; Send(b, "Start"); }
-			foreach (Rigidbody r in scene.ToList().Where(go => go.active).Select(go => go.GetComponent<Rigidbody>()).Where(r => r != null))
+			foreach (Rigidbody r in scene.Where(go => go.active).Select(go => go.GetComponent<Rigidbody>()).Where(r => r != null))
 				r.transform.position += r.velocity * Time.deltaTime;
 			Triggers();
 			foreach (MonoBehaviour b in Active().ToList())
@@ -87,8 +87,8 @@ namespace UnityEngine
 				if (Alive(c.owner) && c.Ready()) c.Resume();
 			foreach (GameObject cam in scene.ToList().Where(go => go.active && go.camera != null))
 			{
-				foreach (MonoBehaviour b in Behaviours(cam)) if (Alive(b)) Send(b, "OnPreRender");
-				foreach (MonoBehaviour b in Behaviours(cam)) if (Alive(b)) Send(b, "OnPostRender");
+				SendAll(cam, "OnPreRender");
+				SendAll(cam, "OnPostRender");
 			}
 			foreach (var d in destroys.ToList())
 				if (time >= d.due - 1e-9) { destroys.Remove(d); Remove(d.obj); }
@@ -117,19 +117,29 @@ namespace UnityEngine
 						now.Add((all[i], all[j]));
 			foreach (var (a, b) in now.Where(p => !contacts.Contains(p)).ToList())
 			{
-				foreach (MonoBehaviour m in Behaviours(a.gameObject)) if (Alive(m)) Send(m, "OnTriggerEnter", b);
-				foreach (MonoBehaviour m in Behaviours(b.gameObject)) if (Alive(m)) Send(m, "OnTriggerEnter", a);
+				SendAll(a.gameObject, "OnTriggerEnter", b);
+				SendAll(b.gameObject, "OnTriggerEnter", a);
 			}
 			contacts = now;
 		}
 
 		static bool Alive(Object o) { return !o.destroyed; }
 
+		static Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
+
 		static void Send(MonoBehaviour b, string message, params object[] args)
 		{
-			MethodInfo m = b.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			if (!messages.TryGetValue((b.GetType(), message), out MethodInfo m))
+				messages[(b.GetType(), message)] = m = b.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 			if (m != null && m.GetParameters().Length == args.Length)
 				m.Invoke(b, BindingFlags.DoNotWrapExceptions, null, args, null);
+		}
+
+		// The message to each live behaviour of the object.
+		static void SendAll(GameObject go, string message, params object[] args)
+		{
+			foreach (MonoBehaviour b in Behaviours(go))
+				if (Alive(b)) Send(b, message, args);
 		}
 
 		internal static void Remove(Object obj)
