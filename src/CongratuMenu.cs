@@ -46,6 +46,7 @@ namespace spacebattle
 				{
 					Main.renderer.material.color = Color.red;
 					Exit.renderer.material.color = Color.white;
+					if(selectMenu != MENUSEL.MAIN) aimTime = 0;
 					selectMenu = MENUSEL.MAIN;
 					aimTime += Time.deltaTime;
 				}
@@ -54,6 +55,7 @@ namespace spacebattle
 					
 					Main.renderer.material.color = Color.white;
 					Exit.renderer.material.color = Color.red;
+					if(selectMenu != MENUSEL.EXIT) aimTime = 0;
 					selectMenu = MENUSEL.EXIT;
 					aimTime += Time.deltaTime;
 				}
@@ -68,8 +70,7 @@ namespace spacebattle
 				
 			}
 			
-			// Gaze time adds up across both items; switching from one to the other does not
-			// restart it.
+			// Switching from one item to the other restarts the gaze time.
 			if(aimTime >= 1.1f ) 
 			{
 				

@@ -46,6 +46,7 @@ public class GameOverMenu : MonoBehaviour {
 				Retry.renderer.material.color = Color.white;
 				Exit.renderer.material.color = Color.white;
 				
+				if(selectMenu != MENUSEL.MAIN) aimTime = 0;
 				selectMenu = MENUSEL.MAIN;
 				aimTime += Time.deltaTime;
 			}
@@ -55,6 +56,7 @@ public class GameOverMenu : MonoBehaviour {
 				Retry.renderer.material.color = Color.red;
 				Exit.renderer.material.color = Color.white;
 				
+				if(selectMenu != MENUSEL.RETRY) aimTime = 0;
 				selectMenu = MENUSEL.RETRY;
 				aimTime += Time.deltaTime;
 			}
@@ -64,6 +66,7 @@ public class GameOverMenu : MonoBehaviour {
 				Retry.renderer.material.color = Color.white;
 				Exit.renderer.material.color = Color.red;
 				
+				if(selectMenu != MENUSEL.EXIT) aimTime = 0;
 				selectMenu = MENUSEL.EXIT;
 				aimTime += Time.deltaTime;
 			}
@@ -104,6 +107,7 @@ public class GameOverMenu : MonoBehaviour {
 		// Gaze dwell runs the same actions as Fire1.
 		if(aimTime >= 1.1f)
 		{
+			aimTime = 0;
 			switch(selectMenu)
 			{
 			case MENUSEL.MAIN:

@@ -40,6 +40,7 @@ public class MenuSelect : MonoBehaviour {
 				Next.renderer.material.color = Color.white;
 				Exit.renderer.material.color = Color.white;
 				
+				if(selectMenu != MENUSEL.MAIN) aimTime = 0;
 				selectMenu = MENUSEL.MAIN;
 				aimTime += Time.deltaTime;
 			}
@@ -49,6 +50,7 @@ public class MenuSelect : MonoBehaviour {
 				Next.renderer.material.color = Color.red;
 				Exit.renderer.material.color = Color.white;
 				
+				if(selectMenu != MENUSEL.NEXT) aimTime = 0;
 				selectMenu = MENUSEL.NEXT;
 				aimTime += Time.deltaTime;
 			}
@@ -58,6 +60,7 @@ public class MenuSelect : MonoBehaviour {
 				Next.renderer.material.color = Color.white;
 				Exit.renderer.material.color = Color.red;
 				
+				if(selectMenu != MENUSEL.EXIT) aimTime = 0;
 				selectMenu = MENUSEL.EXIT;
 				aimTime += Time.deltaTime;
 			}

@@ -41,6 +41,7 @@ public class OpeningMenu : MonoBehaviour {
 				// non-menu collider.
 				Game.renderer.material.color = Color.red;
 				
+				if(selectMenu != MENUSEL.GAME) aimTime = 0;
 				selectMenu = MENUSEL.GAME;
 				aimTime += Time.deltaTime;
 			}
@@ -49,6 +50,7 @@ public class OpeningMenu : MonoBehaviour {
 				Main.renderer.material.color = Color.red;
 				
 				
+				if(selectMenu != MENUSEL.MAIN) aimTime = 0;
 				selectMenu = MENUSEL.MAIN;
 				aimTime += Time.deltaTime;
 			}
@@ -66,6 +68,7 @@ public class OpeningMenu : MonoBehaviour {
 		
 		if(aimTime >= 1.1f)
 		{
+			aimTime = 0;
 			switch(selectMenu)
 			{
 			case MENUSEL.GAME:

@@ -12,7 +12,7 @@ public class SequenceView : MonoBehaviour {
 	public bool isFire;
 	public int numOfFile;
 	public int idx;
-	public static Texture[] flareTexture;
+	public Texture[] flareTexture;
 	
 	
 	

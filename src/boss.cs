@@ -107,11 +107,12 @@ namespace spacebattle
 				boss_hp--;
 				Destroy(coll.gameObject);
 
-				if(boss_hp <= 0)
+				if(boss_hp <= 0 && boss_alive)
 				{
+					boss_alive = false;
 					audio.Play ();
-					// The one-second delay lets the death sound play; later hits in that second
-					// can play it again.
+					// The one-second delay lets the death sound play; boss_alive keeps later hits
+					// in that second from playing it again.
 					Destroy(this.gameObject,1f); // 1초 후 삭제
 					Instantiate(boss_explosion, transform.position, Quaternion.identity);
 				}
@@ -121,8 +122,9 @@ namespace spacebattle
 				boss_hp -= 50;
 				Instantiate(boss_hit, coll.gameObject.transform.position, Quaternion.identity);
 				Destroy(coll.gameObject);
-				if(boss_hp <= 0)
+				if(boss_hp <= 0 && boss_alive)
 				{
+					boss_alive = false;
 					audio.Play ();
 					Destroy(this.gameObject,1f); // 1초 후 삭제
 					Instantiate(boss_explosion, transform.position, Quaternion.identity);

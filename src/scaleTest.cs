@@ -76,9 +76,7 @@ namespace spacebattle
 		void Update ()
 		{
 				//늘어나는 방향만큼 w값을 넣어준다 w = 0 ~ 1
-				Vector3 v = new Vector3 ( w, oriScale.y,oriScale.z ); //스케일 지정
-				// X scale is set to w itself, not to w times the original X scale, so w = 1 means
-				// scale 1.
+				Vector3 v = new Vector3 ( w * oriScale.x, oriScale.y,oriScale.z ); //스케일 지정
 				bar.transform.localScale = v;
 
 				//계산된 길이 = 메쉬값 * (1.0f - 넣어준 값(w))

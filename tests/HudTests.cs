@@ -30,6 +30,18 @@ public class HudTests
 		return fx;
 	}
 
+	static SequenceView View(int files)
+	{
+		GameObject plane = Host.Obj("plane");
+		plane.AddComponent<MeshRenderer>();
+		SequenceView view = plane.AddComponent<SequenceView>();
+		view.path = "fx";
+		view.fileBase = "f";
+		view.numOfFile = files;
+		view.isFire = true;
+		return view;
+	}
+
 	static string Frame(Component fx) { return fx.renderer.material.mainTexture.name; }
 
 	[Fact]
@@ -102,7 +114,7 @@ public class HudTests
 		gauge.bar = bar;
 		gauge.w = 0.25f;
 		Engine.Step();
-		Host.Near(new Vector3(0.25f, 1, 1), bar.transform.localScale);
+		Host.Near(new Vector3(0.5f, 1, 1), bar.transform.localScale);
 		Host.Near(new Vector3(4.5f, 0, 0), bar.transform.position);
 	}
 
@@ -135,19 +147,14 @@ public class HudTests
 	{
 		Host.Reset();
 		Flare[] loops = { Effect<Charge_shot>(), Effect<FlareShip>(), Effect<beam_shot>(), Effect<beamlighting>() };
-		GameObject plane = Host.Obj("plane");
-		plane.AddComponent<MeshRenderer>();
-		SequenceView view = plane.AddComponent<SequenceView>();
-		view.path = "fx";
-		view.fileBase = "f";
-		view.numOfFile = 3;
-		view.isFire = true;
+		SequenceView view = View(3), single = View(2);
 		string[] frames = { "f0000", "f0001", "f0002", "f0000" };
 		for (int i = 0; i < 4; i++)
 		{
 			Engine.Step();
 			Assert.All(loops, fx => Assert.Equal(frames[i], Frame(fx)));
 			Assert.Equal(i % 2 == 0 ? "f0001" : "f0002", Frame(view));
+			Assert.Equal("f0001", Frame(single));
 		}
 		loops[0].isFire = false;
 		Engine.Step();

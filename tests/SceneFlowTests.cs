@@ -127,6 +127,7 @@ public class SceneFlowTests
 			Gaze(view, Item("OTHER", -5), 1);
 			Assert.Equal(Color.white, menu.Game.renderer.material.color);
 			Assert.Equal(Color.white, menu.Main.renderer.material.color);
+			Gaze(view, pick == "GAME" ? menu.Main : menu.Game, 60);
 			Gaze(view, item, 60);
 			Assert.Null(Application.loadedLevelName);
 			Engine.Step(10);
@@ -149,6 +150,7 @@ public class SceneFlowTests
 			menu.Next = Item("NEXT", 0);
 			menu.Exit = Item("EXIT", 5);
 			GameObject item = Host.Find(pick);
+			Gaze(view, item == menu.Main ? menu.Exit : menu.Main, 60);
 			Gaze(view, item, 60);
 			foreach (GameObject i in new[] { menu.Main, menu.Next, menu.Exit })
 				Assert.Equal(i == item ? Color.red : Color.white, i.renderer.material.color);
@@ -176,12 +178,17 @@ public class SceneFlowTests
 			menu.Retry = Item("RETRY", 0);
 			menu.Exit = Item("EXIT", 5);
 			menu.loadView = Hidden("loading");
+			Gaze(view, pick == "RETRY" ? menu.Main : menu.Retry, 60);
 			Gaze(view, Host.Find(pick), 1);
 			Assert.Equal(Color.red, Host.Find(pick).renderer.material.color);
 			if (pick == "RETRY")
 				Host.Press("Fire1");
 			else
-				Engine.Step(70);
+			{
+				Engine.Step(60);
+				Assert.False(menu.loadView.activeSelf || Application.quitRequested);
+				Engine.Step(10);
+			}
 			Assert.Equal(pick != "EXIT", menu.loadView.activeSelf);
 			Assert.Equal(pick == "EXIT", Application.quitRequested);
 			Assert.Equal(pick == "MAIN" ? "SpaceBattle_OPENING" : null, Application.loadedLevelName);
@@ -205,7 +212,11 @@ public class SceneFlowTests
 			menu.Main = Item("MAIN", -5);
 			menu.Exit = Item("EXIT", 5);
 			menu.loadView = Hidden("loading");
-			Gaze(view, Host.Find(pick), 70);
+			Gaze(view, Host.Find(pick == "MAIN" ? "EXIT" : "MAIN"), 60);
+			Gaze(view, Host.Find(pick), 60);
+			Assert.False(Application.quitRequested);
+			Assert.Null(Application.loadedLevelName);
+			Engine.Step(10);
 			Assert.Equal(pick == "EXIT", Application.quitRequested);
 			Assert.Equal(pick == "MAIN" ? "SpaceBattle_OPENING" : null, Application.loadedLevelName);
 			Assert.Equal(pick == "MAIN" ? 1 : 6, Done_PlayerController.stage);
