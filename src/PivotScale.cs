@@ -76,7 +76,7 @@ public class PivotScale : MonoBehaviour {
 		{
 			// The scale is HP out of 100. At 45 HP, w is 0.45, so each vertex moves to 45% of its
 			// X distance from the pivot.
-			w = (float)(Done_PlayerController.PlayerHP/(float)PlayerMaxHp);
+			w = Done_PlayerController.PlayerHP/(float)PlayerMaxHp;
 			Vector3[] vertices = new Vector3[BaseMesh.Length];
 			for(int i = 0;i< BaseMesh.Length;i++)
 			{
@@ -102,7 +102,7 @@ public class PivotScale : MonoBehaviour {
 		if(Boss && preHp != boss.boss_hp)
 		{
 			// The boss scale is out of 1000, e.g. 250 HP gives w 0.25.
-			w = (float)(boss.boss_hp/(float)BossMaxHp);
+			w = boss.boss_hp/(float)BossMaxHp;
 				
 			Vector3[] vertices = new Vector3[BaseMesh.Length];
 			for(int i = 0;i< BaseMesh.Length;i++)
