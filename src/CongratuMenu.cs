@@ -23,8 +23,6 @@ namespace spacebattle
 		void Start () 
 		{
 			selectMenu = MENUSEL.NONE;
-			
-			selectMenu = MENUSEL.NONE;
 			aimTime = 0f;
 		}
 		

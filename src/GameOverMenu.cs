@@ -22,7 +22,6 @@ public class GameOverMenu : MonoBehaviour {
 	void Start () {	
 		
 		selectMenu = MENUSEL.NONE;
-		selectMenu = MENUSEL.NONE;
 		aimTime = 0;
 	}
 	

@@ -18,7 +18,6 @@ public class MenuSelect : MonoBehaviour {
 	void Start () {	
 		
 		selectMenu = MENUSEL.NONE;
-		selectMenu = MENUSEL.NONE;
 		aimTime = 0;
 	}
 	

@@ -21,7 +21,6 @@ public class OpeningMenu : MonoBehaviour {
 	void Start () {	
 		
 		selectMenu = MENUSEL.NONE;
-		selectMenu = MENUSEL.NONE;
 		aimTime = 0;
 	}
 	
